@@ -90,6 +90,10 @@ namespace GamePad
             if (!SingleApplication.Run()) Exit();
 
             InitializeComponent();
+            // Creates the window and the tab control's handles on this thread, so that device
+            // threads Invoke onto it
+            CreateHandle();
+            IntPtr handle = userControlGamePad.Handle;
             gamePadFormUpdate();
 
             Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.AboveNormal;
@@ -281,11 +285,12 @@ namespace GamePad
         {
             log("Main - ShowContextMenu");
             // To display the context menu when NotifyIcon is clicked.
-            // we use the reflection to call the ShowContextMenu method of the NotifyIcon class
+            // we use the reflection to call the ShowContextMenu method of the NotifyIcon class;
+            // where it has none (Mono), NotifyIcon opens the menu itself
             MethodInfo mi = typeof(NotifyIcon)
                 .GetMethod("ShowContextMenu",
                            BindingFlags.Instance | BindingFlags.NonPublic);
-            mi.Invoke(notifyIcon, null);
+            mi?.Invoke(notifyIcon, null);
         }
 
         public int getNewId()
@@ -463,6 +468,8 @@ namespace GamePad
 
         public void checkConnectivity()
         {
+            // The tray icon is painted on the UI thread, so it is changed there too
+            if (InvokeRequired) { Invoke(new MethodInvoker(checkConnectivity)); return; }
             checkConnectivityWait.WaitOne();
             log("Main - checkConnectivity (number of devices = " + Devices.Count + ")");
             try
