@@ -4,7 +4,8 @@
 // read on stdin into button, stick, name and exit messages.
 //
 // Usage: mono Phone.exe [--ip 127.0.0.1] [--port 24555] [--name Phone] [--uid UID]
-//                       [--version 17] [--pro] [--host 127.0.0.1]
+//                       [--version 17] [--pro] [--host 127.0.0.1] [--silent]
+// --silent announces nothing, for a phone that is added by IP and port.
 // stdin: press|release A|B|X|Y, stick X Y, name NEW, exit, exit-udp, pause SECONDS, quit
 using System;
 using System.Collections.Generic;
@@ -39,6 +40,7 @@ namespace Phone
         static byte version = 17;
         static bool pro;
         static string host = "127.0.0.1";
+        static bool silent;
 
         static UdpClient udp1, udp2;
         static TcpClient current;
@@ -60,6 +62,7 @@ namespace Phone
                     case "--version": version = byte.Parse(args[++i]); break;
                     case "--pro": pro = true; break;
                     case "--host": host = args[++i]; break;
+                    case "--silent": silent = true; break;
                     default: throw new ArgumentException("unknown setting " + args[i]);
                 }
             }
@@ -68,7 +71,8 @@ namespace Phone
             TcpListener listener = new TcpListener(ip, tcpPort);
             listener.Start();
             Console.WriteLine("listening on " + ip + ":" + tcpPort);
-            new Thread(Announce) { IsBackground = true }.Start();
+            if (!silent)
+                new Thread(Announce) { IsBackground = true }.Start();
             new Thread(() => Accept(listener)) { IsBackground = true }.Start();
             new Thread(KeepAlive) { IsBackground = true }.Start();
 
@@ -147,44 +151,38 @@ namespace Phone
 
         /// <summary>
         /// Reads GamePad's messages: a type byte, then text up to four zero bytes. An exit (254)
-        /// may come without text; it ends this connection.
+        /// may come without text; it ends this connection, as its end from GamePad's side does.
         /// </summary>
         static void Read(TcpClient client)
         {
             try
             {
                 Stream stream = client.GetStream();
-                while (true)
+                int type;
+                while ((type = stream.ReadByte()) >= 0)
                 {
-                    int type = stream.ReadByte();
-                    if (type < 0)
-                        return;
                     if (type == 254)
+                    {
+                        Console.WriteLine("exit");
                         break;
+                    }
                     List<byte> text = new List<byte>();
                     while (text.Count < 4 || text.Skip(text.Count - 4).Any(b => b != 0))
-                    {
-                        int b = stream.ReadByte();
-                        if (b < 0)
-                            return;
-                        text.Add((byte)b);
-                    }
+                        text.Add(checked((byte)stream.ReadByte()));
                     string content = Encoding.UTF8.GetString(text.ToArray(), 0, text.Count - 4);
                     if (type == 6)
                         gamePadUdp = new IPEndPoint(((IPEndPoint)client.Client.RemoteEndPoint).Address, int.Parse(content));
                     string label;
                     Console.WriteLine((messageNames.TryGetValue((byte)type, out label) ? label : type == 1 ? "" : "message " + type + ": ") + content);
                 }
-                Console.WriteLine("exit");
-                lock (sync)
-                {
-                    if (current == client)
-                        current = null;
-                }
-                client.Close();
             }
-            catch (IOException) { }
-            catch (ObjectDisposedException) { }
+            catch (Exception) { }
+            lock (sync)
+            {
+                if (current == client)
+                    current = null;
+            }
+            client.Close();
         }
 
         /// <summary>
