@@ -206,6 +206,9 @@ namespace GamePad
                                 tabControl.TabPages.RemoveAt(i);
                             }
                         }
+                        // The add tab exists only while there is at least one device.
+                        if (tabControl.TabCount == 1)
+                            tabControl.TabPages.Clear();
                     }
                     catch (Exception e)
                     {

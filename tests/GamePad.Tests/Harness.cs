@@ -214,13 +214,18 @@ namespace GamePad.Tests
         }
 
         /// <summary>
-        /// Waits until the phone's device shows its settings page.
+        /// Waits until the phone's device shows its settings page, and selects its tab.
         /// </summary>
         protected Device Connect(Phone phone)
         {
             Device device = null;
             Wait.Until(() => (device = DeviceOf(phone)) != null && device.initialized && device.tabPageContent is UserControlDevicePro, 15000, "device of " + phone.Ip);
             phone.WaitFor("button vibration: 4");
+            Ui(() =>
+            {
+                TabControl tabs = app.userControlGamePad.tabControl;
+                tabs.SelectedIndex = tabs.TabPages.Cast<TabPage>().ToList().FindIndex(tab => Equals(tab.Tag, device.id));
+            });
             return device;
         }
 

@@ -129,7 +129,7 @@ namespace GamePad.Tests
                 else
                     phone.Send(how);
                 Wait.Until(() => device.disposed && DeviceOf(phone) == null, 5000, "device stopped");
-                Assert.Equal(new[] { "" }, TabTexts());
+                Assert.Empty(TabTexts());
                 AssertNoDevice();
             }
         }
