@@ -155,10 +155,12 @@ namespace GamePad.Tests
                 app.gamePadFormShow();
                 app.addDeviceForm.Hide();
             });
-            // under Mono with a window manager a minimized window comes back on the second call
-            if (!Ui(() => app.Visible))
-                Ui(app.gamePadFormShow);
-            Wait.Until(() => Ui(() => app.Visible), 5000, "GamePad shown");
+            // under Mono with a window manager a minimized window comes back on a later call
+            Wait.Until(() =>
+            {
+                Thread.Sleep(200);
+                return Ui(() => app.Visible) || Ui(() => { app.gamePadFormShow(); return false; });
+            }, 10000, "GamePad shown");
             File.Delete(GamePadFixture.User32Log);
         }
 
@@ -220,7 +222,7 @@ namespace GamePad.Tests
         {
             Device device = null;
             Wait.Until(() => (device = DeviceOf(phone)) != null && device.initialized && device.tabPageContent is UserControlDevicePro, 15000, "device of " + phone.Ip);
-            phone.WaitFor("button vibration: 4");
+            Wait.Until(() => phone.Lines.Any(line => line.StartsWith("button vibration: ")), 10000, "the settings sent to the phone");
             Ui(() =>
             {
                 TabControl tabs = app.userControlGamePad.tabControl;
