@@ -8,6 +8,13 @@ namespace GamePad
     /// </summary>
     public class MyTextBox : TextBox
     {
+        public MyTextBox()
+        {
+            // Mono gives a text box its own edit menu, which a right-click would open in place of
+            // the key box menu (ContextMenuStrip)
+            ContextMenu = null;
+        }
+
         protected override bool IsInputKey(Keys keyData)
         {
             if (keyData == Keys.Tab || keyData == (Keys.Shift | Keys.Tab))

@@ -26,19 +26,22 @@ namespace GamePad.Tests
         }
 
         /// <summary>
-        /// Stops what is left of GamePad's threads, so that the test run can end: the devices,
-        /// the thread that waits for announcements, woken by a datagram, and the UI thread, which
-        /// would otherwise be aborted and show that in a message box, with its tray icon.
+        /// Stops what is left of GamePad's threads, so that the test run can end, also after
+        /// GamePad has ended: the devices, while the UI thread still runs; the UI thread, where
+        /// GamePad's window is still there, which would otherwise be aborted and show that in a
+        /// message box, with its tray icon; the thread that waits for announcements, woken by a
+        /// datagram.
         /// </summary>
         public void Dispose()
         {
-            App.Invoke(new MethodInvoker(() =>
-            {
-                ((NotifyIcon)GamePadTest.Field(App, "notifyIcon")).Dispose();
-                Application.ExitThread();
-            }));
             foreach (Device device in App.Devices.ToArray())
                 device.stopAll();
+            if (App.IsHandleCreated)
+                App.Invoke(new MethodInvoker(() =>
+                {
+                    ((NotifyIcon)GamePadTest.Field(App, "notifyIcon")).Dispose();
+                    Application.ExitThread();
+                }));
             typeof(App).GetField("exit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(App, true);
             using (System.Net.Sockets.UdpClient udp = new System.Net.Sockets.UdpClient())
                 udp.Send(new byte[1], 1, "127.0.0.1", 24466);
@@ -180,11 +183,17 @@ namespace GamePad.Tests
 
         protected void Ui(Action action)
         {
-            app.Invoke(action);
+            Ui<object>(() => { action(); return null; });
         }
 
+        /// <summary>
+        /// Runs on GamePad's UI thread; fails at once, not swallowed by Wait.Until, once GamePad
+        /// has ended.
+        /// </summary>
         protected T Ui<T>(Func<T> function)
         {
+            if (!app.IsHandleCreated)
+                throw new Xunit.Sdk.XunitException("GamePad has ended: its window is gone");
             return (T)app.Invoke(function);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -24,7 +25,8 @@ namespace GamePad.Tests
         [Fact]
         public void KeyBoxShowsThePressedKeyOrAMouseButton()
         {
-            UserControlDevicePro page = Page(Connect(StartPhone("127.0.0.1", "u-key-box")));
+            Phone phone = StartPhone("127.0.0.1", "u-key-box");
+            UserControlDevicePro page = Page(Connect(phone));
             MyTextBox box = page.textBoxButtonA;
             foreach (string[] key in new[] { new[] { "7", "7" }, new[] { "F5", "F5" },
                 new[] { "Shift_R", "RShiftKey" }, new[] { "Shift_L", "LShiftKey" }, new[] { "Control_R", "RControlKey" }, new[] { "Alt_L", "LMenu" } })
@@ -47,17 +49,31 @@ namespace GamePad.Tests
                 Ui(() => Call(page, "ProcessCmdKey", keyDown, Keys.Return));
                 Assert.Equal(enter[1], Ui(() => box.Text));
             }
+            // a right-click on box B opens the key box menu at the mouse; a click on an item sets
+            // the box
+            box = page.textBoxButtonB;
             ContextMenuStrip menu = box.ContextMenuStrip;
+            Point at = Ui(() =>
+            {
+                app.Activate();
+                return box.PointToScreen(new Point(10, 5));
+            });
             foreach (string[] item in new[] { new[] { "left mouse button", "LMB" }, new[] { "middle mouse button", "MMB" }, new[] { "right mouse button", "RMB" }, new[] { "clear", "" } })
             {
-                Ui(() =>
+                Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 3").WaitForExit();
+                Wait.Until(() => Ui(() => menu.Visible && menu.SourceControl == box), 3000, "the key box menu");
+                Rectangle entry = Ui(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == item[0]).Bounds);
+                Process.Start("xdotool", "mousemove " + (at.X + entry.X + entry.Width / 2) + " " + (at.Y + entry.Y + entry.Height / 2) + " click 1").WaitForExit();
+                Wait.Until(() => Ui(() => box.Text) == item[1], 3000, "\"" + item[0] + "\" in the box");
+                if (item[1] == "LMB")
                 {
-                    // what a right-click on the box does in Mono, which opens the menu
-                    Call(menu, "SetSourceControl", box);
-                    menu.Show(box, 5, 5);
-                    menu.Items.Cast<ToolStripItem>().First(entry => entry.Text == item[0]).PerformClick();
-                });
-                Assert.Equal(item[1], Ui(() => box.Text));
+                    Apply(page);
+                    Assert.Contains("button_b=LMB", File.ReadAllLines(IniFile).SkipWhile(line => line != "[u-key-box]").TakeWhile(line => line != ""));
+                    phone.Send("press B");
+                    WaitForUser32("mouse_event flags=0x2 dx=0 dy=0 data=0");
+                    phone.Send("release B");
+                    WaitForUser32("mouse_event flags=0x4 dx=0 dy=0 data=0");
+                }
             }
         }
 
