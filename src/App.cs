@@ -66,6 +66,7 @@ namespace GamePad
         private AutoResetEvent checkConnectivityWait = new AutoResetEvent(true);
         public AutoResetEvent tabPageCreateWait = new AutoResetEvent(true);
         public AutoResetEvent DevicesWait = new AutoResetEvent(true);
+        private object saveSettingsLock = new object();
 
         public RijndaelManaged myRijndael = new RijndaelManaged();
 
@@ -623,11 +624,15 @@ namespace GamePad
         public bool SaveSettings()
         {
             log("Main - SaveSettings");
-            if (!File.Exists(IniFile))
+            // Apply and the device threads may save at the same time; one at a time writes the file
+            lock (saveSettingsLock)
             {
-                File.Create(IniFile).Close();
+                if (!File.Exists(IniFile))
+                {
+                    File.Create(IniFile).Close();
+                }
+                return IniStructure.WriteIni(Settings, IniFile);
             }
-            return IniStructure.WriteIni(Settings, IniFile);
         }
 
         public void ReadSettings(object sender = null, EventArgs e = null)

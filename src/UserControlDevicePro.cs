@@ -202,7 +202,7 @@ namespace GamePad
             parent.Settings.ModifyValue(uid, "repeat_rate", textBoxRepeatRate.Text);
 
             // The device update runs on its own thread, so the UI does not wait on it. It starts
-            // before SaveSettings, so the two may overlap.
+            // before SaveSettings, and the two saves take turns.
             Thread updateDeviceSettingsThread = new Thread(new ThreadStart(parent.updateDeviceSettings));
             updateDeviceSettingsThread.Start();
 

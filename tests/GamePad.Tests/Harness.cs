@@ -77,6 +77,7 @@ namespace GamePad.Tests
                         return;
                 }
                 catch (InvalidOperationException) { }
+                catch (IOException) { }
                 catch (ArgumentOutOfRangeException) { }
                 catch (NullReferenceException) { }
                 if (watch.ElapsedMilliseconds > milliseconds)

@@ -104,8 +104,8 @@ namespace GamePad.Tests
             Connect(phone);
             phone.Send("name Galaxy");
             Wait.Until(() => TabTexts()[0] == "Galaxy", 5000, "tab renamed");
+            Wait.Until(() => File.ReadAllLines(Path.Combine(GamePadFixture.Dir, "GamePad.ini")).Contains("name=Galaxy"), 5000, "name stored");
             Assert.Equal("Galaxy", app.Settings.GetValue("u-rename", "name"));
-            Assert.Contains("name=Galaxy", File.ReadAllLines(Path.Combine(GamePadFixture.Dir, "GamePad.ini")));
         }
 
         [Fact]

@@ -68,11 +68,13 @@ namespace GamePad.Tests
                 if (item[1] == "LMB")
                 {
                     Apply(page);
-                    Assert.Contains("button_b=LMB", File.ReadAllLines(IniFile).SkipWhile(line => line != "[u-key-box]").TakeWhile(line => line != ""));
+                    // the device takes the settings, saved, and then sends them to the phone again
+                    Wait.Until(() => phone.Lines.Count(line => line == "button vibration: 4") == 2, 5000, "the settings sent again");
                     phone.Send("press B");
                     WaitForUser32("mouse_event flags=0x2 dx=0 dy=0 data=0");
                     phone.Send("release B");
                     WaitForUser32("mouse_event flags=0x4 dx=0 dy=0 data=0");
+                    Assert.Contains("button_b=LMB", File.ReadAllLines(IniFile).SkipWhile(line => line != "[u-key-box]").TakeWhile(line => line != ""));
                 }
             }
         }
@@ -91,12 +93,13 @@ namespace GamePad.Tests
                 page.comboBoxButtonVibration.Text = "100%";
             });
             Apply(page);
+            // the device takes them after it has saved them too
+            phone.WaitFor("cursor vibration: 7");
+            phone.WaitFor("button vibration: 10");
             string[] ini = File.ReadAllLines(IniFile);
             int section = Array.IndexOf(ini, "[u-apply]");
             Assert.Equal(new[] { "button_a=D7", "repeat_delay=250", "repeat_rate=30", "vibration_cursor=7", "vibration_button=10", "mousecursor=0" },
                 ini.Skip(section).TakeWhile(line => line != "").Where(line => Regex.IsMatch(line, "^(button_a|repeat|vibration|mousecursor)")).ToArray());
-            phone.WaitFor("cursor vibration: 7");
-            phone.WaitFor("button vibration: 10");
             phone.Send("press A");
             WaitForUser32("keybd_event vk=0x37 scan=0x08 flags=0x0");
             phone.Send("release A");
