@@ -66,7 +66,7 @@ namespace GamePad
         private AutoResetEvent checkConnectivityWait = new AutoResetEvent(true);
         public AutoResetEvent tabPageCreateWait = new AutoResetEvent(true);
         public AutoResetEvent DevicesWait = new AutoResetEvent(true);
-        private object saveSettingsLock = new object();
+        private object settingsFileLock = new object();
 
         public RijndaelManaged myRijndael = new RijndaelManaged();
 
@@ -624,8 +624,7 @@ namespace GamePad
         public bool SaveSettings()
         {
             log("Main - SaveSettings");
-            // Apply and the device threads may save at the same time; one at a time writes the file
-            lock (saveSettingsLock)
+            lock (settingsFileLock)
             {
                 if (!File.Exists(IniFile))
                 {
@@ -640,10 +639,13 @@ namespace GamePad
             log("Main - ReadSettings");
             try
             {
-                if (File.Exists(IniFile))
-                {
-                    Settings = IniStructure.ReadIni(IniFile);
-                }
+                // Apply and the device threads read and save it at the same time; one at a time
+                // uses the file
+                lock (settingsFileLock)
+                    if (File.Exists(IniFile))
+                    {
+                        Settings = IniStructure.ReadIni(IniFile);
+                    }
             }
             catch (Exception ex)
             {

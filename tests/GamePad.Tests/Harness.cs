@@ -77,7 +77,6 @@ namespace GamePad.Tests
                         return;
                 }
                 catch (InvalidOperationException) { }
-                catch (IOException) { }
                 catch (ArgumentOutOfRangeException) { }
                 catch (NullReferenceException) { }
                 if (watch.ElapsedMilliseconds > milliseconds)

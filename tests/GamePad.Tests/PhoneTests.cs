@@ -104,7 +104,8 @@ namespace GamePad.Tests
             Connect(phone);
             phone.Send("name Galaxy");
             Wait.Until(() => TabTexts()[0] == "Galaxy", 5000, "tab renamed");
-            Wait.Until(() => File.ReadAllLines(Path.Combine(GamePadFixture.Dir, "GamePad.ini")).Contains("name=Galaxy"), 5000, "name stored");
+            // read as GamePad reads it, not while it saves
+            Wait.Until(() => { lock (Field(app, "settingsFileLock")) return File.ReadAllLines(Path.Combine(GamePadFixture.Dir, "GamePad.ini")).Contains("name=Galaxy"); }, 5000, "name stored");
             Assert.Equal("Galaxy", app.Settings.GetValue("u-rename", "name"));
         }
 
