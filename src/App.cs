@@ -741,9 +741,17 @@ namespace GamePad
             DevicesWait.WaitOne();
             for (int i = Devices.Count - 1; i >= 0; i--)
             {
-                if (Devices[i] != null)
+                try
                 {
-                    Devices[i].UpdateSettings();
+                    if (Devices[i] != null)
+                    {
+                        Devices[i].UpdateSettings();
+                    }
+                }
+                catch (Exception e)
+                {
+                    // A device that leaves meanwhile is half disposed
+                    log("Main - updateDeviceSettings: Device " + i + " - Exception (" + e.Message + ")");
                 }
             }
             DevicesWait.Set();
