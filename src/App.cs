@@ -639,13 +639,15 @@ namespace GamePad
             log("Main - ReadSettings");
             try
             {
-                // Apply and the device threads read and save it at the same time; one at a time
-                // uses the file
+                // Apply and the device threads may save the file meanwhile; the lock lets one of
+                // them use it at a time
                 lock (settingsFileLock)
+                {
                     if (File.Exists(IniFile))
                     {
                         Settings = IniStructure.ReadIni(IniFile);
                     }
+                }
             }
             catch (Exception ex)
             {
