@@ -37,7 +37,7 @@ namespace GamePad
             0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00
         };
         private static bool debug = false;
-        private static ArrayList toLog = new ArrayList();
+        private static ArrayList toLog = ArrayList.Synchronized(new ArrayList());
         private static ManualResetEvent toLogWait = new ManualResetEvent(false);
 
         private StreamWriter LogFile;
@@ -428,7 +428,9 @@ namespace GamePad
             log("Main - connectManually: Erstelle Device Objekt mit Adresse " + ip + ":" + port);
             addManuallyWait.Reset();
             Device device = new Device(this, ip, port, true, getNewId());
+            DevicesWait.WaitOne();
             Devices.Add(device);
+            DevicesWait.Set();
             bool addSuccess = addManuallyWait.WaitOne(5000);
             if (addSuccess)
             {
@@ -652,6 +654,11 @@ namespace GamePad
             catch (Exception ex)
             {
                 log("Main - ReadSettings: Exception " + ex.Message);
+                // With nothing read yet, a save would write empty settings over the file
+                if (Settings.GetCategories().Count == 0)
+                {
+                    throw;
+                }
             }
             for (int category = 0; Settings != null && Settings.GetCategoryName(category) != null; category++)
             {
@@ -984,6 +991,7 @@ namespace GamePad
         private void IgnoreKeyPressTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs ev)
         {
             log("Main - IgnoreKeyPressTimer_Elapsed");
+            DevicesWait.WaitOne();
             for (int i = Devices.Count - 1; i >= 0; i--)
             {
                 for (int j = 0; j < 8; j++)
@@ -993,6 +1001,7 @@ namespace GamePad
                         if (Devices[i].key[j].pressed)
                         {
                             log("Main - IgnoreKeyPressTimer_Elapsed: still keypress active (Device " + Devices[i].id + ", Key " + Devices[i].key[j].key + ")");
+                            DevicesWait.Set();
                             return;
                         }
                     }
@@ -1002,6 +1011,7 @@ namespace GamePad
                     }
                 }
             }
+            DevicesWait.Set();
             log("Main - IgnoreKeyPressTimer_Elapsed: no active keypresses -> set ignoreKeyPress to false");
             ignoreKeyPress = false;
             ignoreKeyPressTimer.Stop();

@@ -343,14 +343,13 @@ namespace GamePad
                 // get their text and a close icon on the right.
                 if (e.Index == tabControl.TabCount - 1)
                 {
-                    // A new Bitmap is created on every paint and is never disposed here.
-                    Image img = new Bitmap(Properties.Resources.add);
-                    e.Graphics.DrawImage(img, rect.Left + (rect.Width - img.Width) / 2, rect.Top + (rect.Height - img.Height) / 2);
+                    using (Image img = new Bitmap(Properties.Resources.add))
+                        e.Graphics.DrawImage(img, rect.Left + (rect.Width - img.Width) / 2, rect.Top + (rect.Height - img.Height) / 2);
                 }
                 else
                 {
-                    Image img = new Bitmap(Properties.Resources.close);
-                    e.Graphics.DrawImage(img, rect.Right - img.Width, rect.Top + (rect.Height - img.Height) / 2);
+                    using (Image img = new Bitmap(Properties.Resources.close))
+                        e.Graphics.DrawImage(img, rect.Right - img.Width, rect.Top + (rect.Height - img.Height) / 2);
                     TextRenderer.DrawText(e.Graphics, page.Text, page.Font, rect, page.ForeColor);
                 }
             }
@@ -372,6 +371,7 @@ namespace GamePad
                     rect.Inflate(-2, -2);
                     Image img = new Bitmap(Properties.Resources.close);
                     Rectangle imageRect = new Rectangle(rect.Right - img.Width, rect.Top + (rect.Height - img.Height) / 2, img.Width, img.Height);
+                    img.Dispose();
                     if (imageRect.Contains(e.Location) && i < tabControl.TabPages.Count - 1)
                     {
                         for (int j = parent.Devices.Count - 1; j >= 0; j--)
@@ -388,9 +388,9 @@ namespace GamePad
                         break;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    App.log("UserControlGampePad - TabControl_MouseClick: Exception " + e);
+                    App.log("UserControlGampePad - TabControl_MouseClick: Exception " + ex);
                 }
             }
         }
@@ -400,8 +400,7 @@ namespace GamePad
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            // The events are only closed when components is non-null.
-            if (disposing && (components != null))
+            if (disposing)
             {
                 devicesTabAddWait.Close();
                 devicesTabAddWait = null;
@@ -409,7 +408,7 @@ namespace GamePad
                 devicesTabRemoveWait = null;
                 devicesTabUpdateWait.Close();
                 devicesTabUpdateWait = null;
-                components.Dispose();
+                components?.Dispose();
             }
             base.Dispose(disposing);
         }

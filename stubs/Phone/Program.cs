@@ -1,12 +1,14 @@
 // Stand-in for the GamePad phone app, which can't be had here. It plays the phone's side of the
 // protocol as GamePad's App.connect and Device read and write it: it announces itself by UDP,
 // answers GamePad's TCP connection, keeps it alive, prints what GamePad sends and turns commands
-// read on stdin into button, stick, name and exit messages.
+// read on stdin into button, stick, name and exit messages, and into a raw command or the end of
+// its connection.
 //
 // Usage: mono Phone.exe [--ip 127.0.0.1] [--port 24555] [--name Phone] [--uid UID]
 //                       [--version 17] [--pro] [--host 127.0.0.1] [--silent]
 // --silent announces nothing, for a phone that is added by IP and port.
-// stdin: press|release A|B|X|Y, stick X Y, name NEW, exit, exit-udp, pause SECONDS, quit
+// stdin: press|release A|B|X|Y, stick X Y, name NEW, exit, exit-udp, pause SECONDS,
+//        command HEX... (the bytes of a command, such as one GamePad can't read), disconnect, quit
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,8 +94,8 @@ namespace Phone
         }
 
         /// <summary>
-        /// GamePad reads the phone's UDP ports as little-endian Int16 from a zero-terminated
-        /// packet, so each port stays below 32768 and has no zero byte.
+        /// GamePad reads the phone's UDP ports as little-endian UInt16 from a zero-terminated
+        /// packet, so each port has no zero byte.
         /// </summary>
         static UdpClient BindUdp(int port)
         {
@@ -267,6 +269,14 @@ namespace Phone
                     break;
                 case "exit-udp":
                     SendUdp(new byte[] { 0xFF, 254 });
+                    break;
+                case "command":
+                    SendTcp(command[1].Split(' ').Select(hex => Convert.ToByte(hex, 16)).ToArray());
+                    break;
+                case "disconnect":
+                    // ends the phone's side of the connection, as closing it does
+                    lock (sync)
+                        current.Client.Shutdown(SocketShutdown.Send);
                     break;
                 case "pause":
                     pausedUntil = DateTime.Now.AddSeconds(double.Parse(command[1]));

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -62,6 +63,17 @@ namespace GamePad.Tests
                 udp.Send(new byte[] { 0x10, 64, 64, 1 }, 4, "127.0.0.1", port);
             Thread.Sleep(500);
             Assert.Equal(downs, Count(ADown));
+
+            // so is a state from another address, and one too short leaves the next press to come
+            using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 0)))
+                udp.Send(new byte[] { 0x10, 64, 64, 255 }, 4, "127.0.0.1", port);
+            using (UdpClient udp = new UdpClient())
+                udp.Send(new byte[] { 0x10, 64 }, 2, "127.0.0.1", port);
+            Thread.Sleep(500);
+            Assert.Equal(downs, Count(ADown));
+            phone.Send("press A");
+            WaitForUser32(ADown, downs + 1);
+            phone.Send("release A");
         }
 
         [Fact]

@@ -107,6 +107,12 @@ namespace GamePad.Tests
             // read as GamePad reads it, not while it saves
             Wait.Until(() => { lock (Field(app, "settingsFileLock")) return File.ReadAllLines(Path.Combine(GamePadFixture.Dir, "GamePad.ini")).Contains("name=Galaxy"); }, 5000, "name stored");
             Assert.Equal("Galaxy", app.Settings.GetValue("u-rename", "name"));
+
+            // a name sent unencrypted ends the connection; GamePad connects again and reads on
+            phone.Send("command 02 41");
+            Wait.Until(() => phone.Lines.Count(line => line == "connected") == 2, 10000, "connected again");
+            phone.Send("name Pixel");
+            Wait.Until(() => TabTexts()[0] == "Pixel", 10000, "tab renamed again");
         }
 
         [Fact]
@@ -145,6 +151,11 @@ namespace GamePad.Tests
             Assert.Equal("connection error", ((UserControlDeviceNoConnection)device.tabPageContent).labelConnectionError.Text);
             Wait.Until(() => device.tabPageContent is UserControlDevicePro, 10000, "settings page again");
             Assert.Equal(new[] { "Phone", "" }, TabTexts());
+
+            // the phone ends its connection: GamePad connects again
+            phone.Send("disconnect");
+            Wait.Until(() => phone.Lines.Count(line => line == "connected") == 2, 10000, "connected again");
+            Wait.Until(() => device.tabPageContent is UserControlDevicePro && device.connected, 10000, "settings page after connecting again");
         }
 
         [Fact]
