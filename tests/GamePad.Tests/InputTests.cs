@@ -22,14 +22,20 @@ namespace GamePad.Tests
             return User32Lines().Count(l => l == line);
         }
 
-        private void Apply(UserControlDevicePro page, Action change)
+        /// <summary>
+        /// Applies a change and waits until the device has taken it: its settings, sent last, reach
+        /// the phone once more.
+        /// </summary>
+        private void Apply(Phone phone, UserControlDevicePro page, Action change)
         {
+            int sent = phone.Lines.Count(line => line.StartsWith("button vibration: "));
             Ui(() =>
             {
                 change();
                 page.enableButtonApply();
                 page.buttonApply.PerformClick();
             });
+            Wait.Until(() => phone.Lines.Count(line => line.StartsWith("button vibration: ")) > sent, 10000, "the settings sent again");
         }
 
         [Fact]
@@ -81,12 +87,11 @@ namespace GamePad.Tests
         {
             Phone phone = StartPhone("127.0.0.1", "u-repeat");
             UserControlDevicePro page = Page(Connect(phone));
-            Apply(page, () =>
+            Apply(phone, page, () =>
             {
                 page.textBoxRepeatDelay.Text = "300";
                 page.textBoxRepeatRate.Text = "100";
             });
-            Thread.Sleep(500);
             Stopwatch held = Stopwatch.StartNew();
             phone.Send("press A");
             WaitForUser32(ADown);
@@ -107,7 +112,7 @@ namespace GamePad.Tests
         {
             Phone phone = StartPhone("127.0.0.1", "u-mouse-buttons");
             UserControlDevicePro page = Page(Connect(phone));
-            Apply(page, () =>
+            Apply(phone, page, () =>
             {
                 page.setText(page.textBoxButtonA, "LMB");
                 page.setText(page.textBoxButtonB, "MMB");
@@ -115,8 +120,6 @@ namespace GamePad.Tests
                 page.setText(page.textBoxButtonY, "Enter");
                 page.setText(page.textBoxCursorUp, "Return");
             });
-            phone.WaitFor("button vibration: 4");
-            Thread.Sleep(500);
             foreach (string[] button in new[] { new[] { "A", "0x2", "0x4" }, new[] { "B", "0x20", "0x40" }, new[] { "X", "0x8", "0x10" } })
             {
                 phone.Send("press " + button[0]);
@@ -140,7 +143,7 @@ namespace GamePad.Tests
         {
             Phone phone = StartPhone("127.0.0.1", "u-mouse-mode");
             UserControlDevicePro page = Page(Connect(phone));
-            Apply(page, () => page.radioButtonMouse.Checked = true);
+            Apply(phone, page, () => page.radioButtonMouse.Checked = true);
             phone.WaitFor("cursor type: 1");
             phone.WaitFor("cursor vibration: 0");
             Ui(() => Cursor.Position = new Point(400, 300));

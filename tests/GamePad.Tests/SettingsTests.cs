@@ -37,8 +37,10 @@ namespace GamePad.Tests
                     app.Activate();
                     box.Focus();
                 });
-                Process.Start("xdotool", "key " + key[0]).WaitForExit();
-                Wait.Until(() => Ui(() => box.Text) == key[1], 3000, key[0] + " shown as " + key[1]);
+                // held until shown: the left or right key is told by the keys held when GamePad reads it
+                Process.Start("xdotool", "keydown " + key[0]).WaitForExit();
+                try { Wait.Until(() => Ui(() => box.Text) == key[1], 3000, key[0] + " shown as " + key[1]); }
+                finally { Process.Start("xdotool", "keyup " + key[0]).WaitForExit(); }
                 Assert.True(Ui(() => page.buttonApply.Enabled));
             }
             // Mono's X11 keyboard marks both Enter keys as extended: the key message as Windows
