@@ -9,7 +9,7 @@ namespace GamePad.Tests
     /// A child process for the tests of the jobs that end GamePad, which would end the test run
     /// too: starts GamePad as Program.Main does and then ends it by the tray menu's
     /// Exit, after adding the phones given as IP:port, or by closing the window and answering
-    /// Yes. GamePad exits with 0; 3 means it did not end.
+    /// Yes. GamePad exits with 0; 3 means it did not end, after the stacks of its threads.
     /// </summary>
     public static class ChildProgram
     {
@@ -34,6 +34,9 @@ namespace GamePad.Tests
                 GamePadTest.MessageBoxAnswer(GamePadTest.MessageBoxOpen(), "Yes");
             }
             Thread.Sleep(30000);
+            // Mono writes the stacks of all threads on SIGQUIT, for the test's message
+            System.Diagnostics.Process.Start("kill", "-QUIT " + System.Diagnostics.Process.GetCurrentProcess().Id).WaitForExit();
+            Thread.Sleep(1000);
             Environment.Exit(3);
         }
     }

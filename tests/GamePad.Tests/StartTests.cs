@@ -147,8 +147,9 @@ namespace GamePad.Tests
             using (Phone second = new Phone("127.0.0.6", "u-exit-2", "--silent"))
             using (Process child = StartProcess(Path.Combine(GamePadFixture.Dir, "GamePad.Tests.exe"), "tray-exit 127.0.0.5:" + first.Port + " 127.0.0.6:" + second.Port))
             {
-                Assert.True(child.WaitForExit(40000));
-                Assert.Equal(0, child.ExitCode);
+                System.Threading.Tasks.Task<string> output = child.StandardOutput.ReadToEndAsync();
+                Assert.True(child.WaitForExit(45000));
+                Assert.True(child.ExitCode == 0, "exit code " + child.ExitCode + ", output:\n" + output.Result);
                 first.WaitFor("exit");
                 second.WaitFor("exit");
             }
