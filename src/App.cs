@@ -99,8 +99,8 @@ namespace GamePad
 
             Process.GetCurrentProcess().PriorityClass = ProcessPriorityClass.AboveNormal;
 
-            Thread aufrufThread1 = new Thread(new ThreadStart(openFirewall));
-            aufrufThread1.Start();
+            Thread openFirewallThread = new Thread(new ThreadStart(openFirewall));
+            openFirewallThread.Start();
 
             log("Main - read settings from " + AppName + ".ini");
             ReadSettings();
@@ -123,8 +123,8 @@ namespace GamePad
                 {
                     LogFile = File.AppendText(Application.StartupPath + "\\" + AppName + ".log");
                 }
-                Thread aufrufThread2 = new Thread(new ThreadStart(Log));
-                aufrufThread2.Start();
+                Thread logThread = new Thread(new ThreadStart(Log));
+                logThread.Start();
             }
 
             SystemEvents.SessionEnded += new SessionEndedEventHandler(SystemEvents_SessionEnded);
@@ -220,7 +220,7 @@ namespace GamePad
         }
         private void setUserControlGamePadVisible(bool visible)
         {
-            log("Main - setUserControlGamePadVisibile");
+            log("Main - setUserControlGamePadVisible");
             if (userControlGamePad.InvokeRequired)
             {
                 userControlGamePad.Invoke(new setUserControlVisibleDelegate(setUserControlGamePadVisibleNow), visible);
@@ -232,7 +232,7 @@ namespace GamePad
         }
         private void setUserControlNoConnectionVisible(bool visible)
         {
-            log("Main - setUserControlNoConnectionVisibile");
+            log("Main - setUserControlNoConnectionVisible");
             if (userControlNoConnection.InvokeRequired)
             {
                 userControlNoConnection.Invoke(new setUserControlVisibleDelegate(setUserControlNoConnectionVisibleNow), visible);
@@ -362,13 +362,13 @@ namespace GamePad
 
                     if (returnData.StartsWith("GamePadAndroidApp"))
                     {
-                        string[] splis = returnData.Split(' ');
+                        string[] parts = returnData.Split(' ');
 
-                        string[] adress = splis[1].Split(':');
-                        string ip = adress[0];
-                        int portTcp = int.Parse(adress[1]);
-                        int version = int.Parse(splis[2]);
-                        log("Main - connect: ip = " + adress[0] + ", portTcp = " + portTcp.ToString() + ", version = " + version.ToString());
+                        string[] address = parts[1].Split(':');
+                        string ip = address[0];
+                        int portTcp = int.Parse(address[1]);
+                        int version = int.Parse(parts[2]);
+                        log("Main - connect: ip = " + address[0] + ", portTcp = " + portTcp.ToString() + ", version = " + version.ToString());
 
                         bool deviceExists = false;
                         for (int i = Devices.Count - 1; i >= 0; i--)

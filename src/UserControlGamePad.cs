@@ -84,8 +84,8 @@ namespace GamePad
                     tabControl.SuspendLayout();
                     // Saves the current selection, because inserting pages can change which tab is
                     // selected.
-                    TabPage tabPageActual = null;
-                    try { tabPageActual = tabControl.SelectedTab; }
+                    TabPage tabPageSelected = null;
+                    try { tabPageSelected = tabControl.SelectedTab; }
                     catch { }
                     // The first device also creates the trailing add tab, so the add tab exists
                     // only while there is at least one device.
@@ -140,7 +140,7 @@ namespace GamePad
                     }
                     // Restores the saved selection; on the very first add it is null, and any
                     // failure is ignored.
-                    try { tabControl.SelectTab(tabPageActual); }
+                    try { tabControl.SelectTab(tabPageSelected); }
                     catch { }
                     currentTab = tabControl.SelectedIndex;
                     tabControl.ResumeLayout();
@@ -362,7 +362,7 @@ namespace GamePad
         /// </summary>
         private void TabControl_MouseClick(object sender, MouseEventArgs e)
         {
-            App.log("UserControlGampePad - TabControl_MouseClick");
+            App.log("UserControlGamePad - TabControl_MouseClick");
             for (int i = 0; i < tabControl.TabPages.Count; i++)
             {
                 try
@@ -380,7 +380,7 @@ namespace GamePad
                             // not removed here.
                             if (parent.Devices[j] != null && tabControl != null && tabControl.TabPages[i] != null && parent.Devices[j].id == getDeviceId(tabControl.TabPages[i]))
                             {
-                                App.log("UserControlGampePad - TabControl_MouseClick: stop device " + parent.Devices[j].id);
+                                App.log("UserControlGamePad - TabControl_MouseClick: stop device " + parent.Devices[j].id);
                                 parent.Devices[j].stopAll();
                                 break;
                             }
@@ -390,7 +390,7 @@ namespace GamePad
                 }
                 catch (Exception ex)
                 {
-                    App.log("UserControlGampePad - TabControl_MouseClick: Exception " + ex);
+                    App.log("UserControlGamePad - TabControl_MouseClick: Exception " + ex);
                 }
             }
         }

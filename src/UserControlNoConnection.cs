@@ -30,7 +30,7 @@ namespace GamePad
 
         private void buttonAddDevice_Click(object sender, EventArgs e)
         {
-            App.log("UserControNoConnection - buttonAddDevice_Click");
+            App.log("UserControlNoConnection - buttonAddDevice_Click");
             parent.addDeviceForm.showForm();
         }
 
