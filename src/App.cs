@@ -943,7 +943,7 @@ namespace GamePad
         private void GamePad_Activated(object sender, EventArgs e)
         {
             log("Main - Activated");
-            NativeMethods.RegisterHotKey(Handle, 1, 0, 44); // register hotkey #1 for the PrintScreen Key
+            NativeMethods.RegisterHotKey(Handle, 1, 0, (int)Keys.Snapshot); // register hotkey #1 for the PrintScreen Key
             if (infoBox != null && infoBox.Visible)
             {
                 infoBox.Activate();

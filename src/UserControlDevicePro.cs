@@ -182,7 +182,7 @@ namespace GamePad
             catch
             {
                 // enter parse default repeat delay
-                textBoxRepeatDelay.Text = 400.ToString();
+                textBoxRepeatDelay.Text = App.standardRepeatDelay.ToString();
             }
 
             try
@@ -196,7 +196,7 @@ namespace GamePad
             catch
             {
                 // enter parse default repeat rate
-                textBoxRepeatRate.Text = 50.ToString();
+                textBoxRepeatRate.Text = App.standardRepeatRate.ToString();
             }
             parent.Settings.ModifyValue(uid, "repeat_delay", textBoxRepeatDelay.Text);
             parent.Settings.ModifyValue(uid, "repeat_rate", textBoxRepeatRate.Text);
