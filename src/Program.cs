@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace GamePad
 {
-    class Program : Form
+    class Program
     {
         /// <summary>
         /// Windows Forms requires a single-threaded apartment on the UI thread.
@@ -21,12 +21,13 @@ namespace GamePad
                 {
                     // Assumes ExceptionObject is an Exception; a non-Exception object would make
                     // this cast throw inside the handler.
-                    string message  = ((System.Exception)eventArgs.ExceptionObject).Message + "\n" +
-                                      ((System.Exception)eventArgs.ExceptionObject).Data + "\n" +
-                                      ((System.Exception)eventArgs.ExceptionObject).InnerException + "\n" +
-                                      ((System.Exception)eventArgs.ExceptionObject).Source + "\n" +
-                                      ((System.Exception)eventArgs.ExceptionObject).TargetSite + "\n" +
-                                      ((System.Exception)eventArgs.ExceptionObject).StackTrace;
+                    Exception exception = (Exception)eventArgs.ExceptionObject;
+                    string message  = exception.Message + "\n" +
+                                      exception.Data + "\n" +
+                                      exception.InnerException + "\n" +
+                                      exception.Source + "\n" +
+                                      exception.TargetSite + "\n" +
+                                      exception.StackTrace;
                     MessageBox.Show(message, "Application Error");
                 }
             );

@@ -12,12 +12,12 @@ namespace GamePad
         private App parent;
         private Device device;
 
-        public UserControlDevicePro(App par, Device dev, string id)
+        public UserControlDevicePro(App par, Device dev, string uid)
         {
             App.log("UserControlDevicePro (Device " + dev.id + ") - Constructor");
             parent = par;
             device = dev;
-            uid = id;
+            this.uid = uid;
             InitializeComponent();
             buttonApply.SuspendLayout();
             // The Aero theme draws the button with its own visual style. Other themes get a plain
@@ -129,11 +129,10 @@ namespace GamePad
             parent.Settings.AddValue(uid, "mousecursor", "");
 
             String[] buttons = { textBoxCursorUp.Text, textBoxCursorLeft.Text, textBoxCursorRight.Text, textBoxCursorDown.Text, textBoxButtonA.Text, textBoxButtonB.Text, textBoxButtonX.Text, textBoxButtonY.Text };
-            Int32 iscan;
             // Single digits are stored with a "D" prefix so they match Keys enum names: the text
             // "5" is saved as "D5". This reverses the stripping done in textBox_KeyDown. Text such
             // as "LMB" or "Return" is left as it is.
-            for (Int32 i = buttons.Length - 1; i >= 0; i--) if (buttons[i].Length == 1 && Int32.TryParse(buttons[i], out iscan)) buttons[i] = "D" + buttons[i];
+            for (Int32 i = buttons.Length - 1; i >= 0; i--) if (buttons[i].Length == 1 && Int32.TryParse(buttons[i], out _)) buttons[i] = "D" + buttons[i];
             // In mouse mode the pad moves the pointer. The four cursor keys keep the empty values
             // they were given above, and only the face buttons are stored.
             if (radioButtonKeyboard.Checked)
@@ -158,15 +157,13 @@ namespace GamePad
                 // A choice such as "70%" is stored as 7, since the percent sign is removed and the
                 // number divided by 10. With no selection the parse throws, and the old stored
                 // value is kept.
-                String vibrationcursorS = (Int32.Parse(comboBoxCursorVibration.Text.Replace("%", "")) / 10).ToString();
-                parent.Settings.ModifyValue(uid, "vibration_cursor", vibrationcursorS);
+                parent.Settings.ModifyValue(uid, "vibration_cursor", (Int32.Parse(comboBoxCursorVibration.Text.Replace("%", "")) / 10).ToString());
             }
             catch { }
 
             try
             {
-                String vibrationbuttonS = (Int32.Parse(comboBoxButtonVibration.Text.Replace("%", "")) / 10).ToString();
-                parent.Settings.ModifyValue(uid, "vibration_button", vibrationbuttonS);
+                parent.Settings.ModifyValue(uid, "vibration_button", (Int32.Parse(comboBoxButtonVibration.Text.Replace("%", "")) / 10).ToString());
             }
             catch { }
             
