@@ -20,11 +20,11 @@ namespace GamePad
             this.buttonApply = new System.Windows.Forms.Button();
             this.textBoxRepeatDelay = new System.Windows.Forms.TextBox();
             this.textBoxRepeatRate = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.labelRepeatDelay = new System.Windows.Forms.Label();
             this.pictureBoxButtonY = new System.Windows.Forms.PictureBox();
-            this.label3 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label4 = new System.Windows.Forms.Label();
+            this.labelRepeatRateUnit = new System.Windows.Forms.Label();
+            this.labelRepeatDelayUnit = new System.Windows.Forms.Label();
+            this.labelRepeatRate = new System.Windows.Forms.Label();
             this.pictureBoxButtonA = new System.Windows.Forms.PictureBox();
             this.pictureBoxButtonX = new System.Windows.Forms.PictureBox();
             this.pictureBoxButtonB = new System.Windows.Forms.PictureBox();
@@ -32,8 +32,8 @@ namespace GamePad
             this.pictureBoxCursorUp = new System.Windows.Forms.PictureBox();
             this.pictureBoxCursorLeft = new System.Windows.Forms.PictureBox();
             this.pictureBoxCursorDown = new System.Windows.Forms.PictureBox();
-            this.label5 = new System.Windows.Forms.Label();
-            this.label6 = new System.Windows.Forms.Label();
+            this.labelCursorVibration = new System.Windows.Forms.Label();
+            this.labelButtonVibration = new System.Windows.Forms.Label();
             this.comboBoxCursorVibration = new System.Windows.Forms.ComboBox();
             this.comboBoxButtonVibration = new System.Windows.Forms.ComboBox();
             this.groupBoxVibrationIntensity = new System.Windows.Forms.GroupBox();
@@ -55,7 +55,7 @@ namespace GamePad
             this.comboBoxCursorLeft = new System.Windows.Forms.ComboBox();
             this.radioButtonKeyboard = new System.Windows.Forms.RadioButton();
             this.radioButtonMouse = new System.Windows.Forms.RadioButton();
-            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.groupBoxCursorBehavior = new System.Windows.Forms.GroupBox();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxButtonY)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxButtonA)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxButtonX)).BeginInit();
@@ -67,7 +67,7 @@ namespace GamePad
             this.groupBoxVibrationIntensity.SuspendLayout();
             this.groupBoxTiming.SuspendLayout();
             this.contextMenuStripTextBoxes.SuspendLayout();
-            this.groupBox1.SuspendLayout();
+            this.groupBoxCursorBehavior.SuspendLayout();
             this.SuspendLayout();
             // 
             // buttonApply
@@ -96,15 +96,15 @@ namespace GamePad
             this.textBoxRepeatRate.TabIndex = 3;
             this.textBoxRepeatRate.TextChanged += new System.EventHandler(this.textBoxRepeat_TextChanged);
             // 
-            // label1
+            // labelRepeatDelay
             // 
-            this.label1.AutoSize = false;
-            this.label1.Location = new System.Drawing.Point(10, 25);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(76, 13);
-            this.label1.TabIndex = 41;
-            this.label1.Text = Strings.get("DeviceRepeatDelay");
-            this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.labelRepeatDelay.AutoSize = false;
+            this.labelRepeatDelay.Location = new System.Drawing.Point(10, 25);
+            this.labelRepeatDelay.Name = "labelRepeatDelay";
+            this.labelRepeatDelay.Size = new System.Drawing.Size(76, 13);
+            this.labelRepeatDelay.TabIndex = 41;
+            this.labelRepeatDelay.Text = Strings.get("DeviceRepeatDelay");
+            this.labelRepeatDelay.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // pictureBoxButtonY
             // 
@@ -116,33 +116,33 @@ namespace GamePad
             this.pictureBoxButtonY.TabIndex = 35;
             this.pictureBoxButtonY.TabStop = false;
             // 
-            // label3
+            // labelRepeatRateUnit
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(132, 51);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(20, 13);
-            this.label3.TabIndex = 46;
-            this.label3.Text = "ms";
+            this.labelRepeatRateUnit.AutoSize = true;
+            this.labelRepeatRateUnit.Location = new System.Drawing.Point(132, 51);
+            this.labelRepeatRateUnit.Name = "labelRepeatRateUnit";
+            this.labelRepeatRateUnit.Size = new System.Drawing.Size(20, 13);
+            this.labelRepeatRateUnit.TabIndex = 46;
+            this.labelRepeatRateUnit.Text = "ms";
             // 
-            // label2
+            // labelRepeatDelayUnit
             // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(132, 25);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(20, 13);
-            this.label2.TabIndex = 43;
-            this.label2.Text = "ms";
+            this.labelRepeatDelayUnit.AutoSize = true;
+            this.labelRepeatDelayUnit.Location = new System.Drawing.Point(132, 25);
+            this.labelRepeatDelayUnit.Name = "labelRepeatDelayUnit";
+            this.labelRepeatDelayUnit.Size = new System.Drawing.Size(20, 13);
+            this.labelRepeatDelayUnit.TabIndex = 43;
+            this.labelRepeatDelayUnit.Text = "ms";
             // 
-            // label4
+            // labelRepeatRate
             // 
-            this.label4.AutoSize = false;
-            this.label4.Location = new System.Drawing.Point(10, 51);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(76, 13);
-            this.label4.TabIndex = 44;
-            this.label4.Text = Strings.get("DeviceRepeatRate");
-            this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.labelRepeatRate.AutoSize = false;
+            this.labelRepeatRate.Location = new System.Drawing.Point(10, 51);
+            this.labelRepeatRate.Name = "labelRepeatRate";
+            this.labelRepeatRate.Size = new System.Drawing.Size(76, 13);
+            this.labelRepeatRate.TabIndex = 44;
+            this.labelRepeatRate.Text = Strings.get("DeviceRepeatRate");
+            this.labelRepeatRate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // pictureBoxButtonA
             // 
@@ -214,23 +214,23 @@ namespace GamePad
             this.pictureBoxCursorDown.TabIndex = 31;
             this.pictureBoxCursorDown.TabStop = false;
             // 
-            // label5
+            // labelCursorVibration
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(20, 24);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(40, 13);
-            this.label5.TabIndex = 49;
-            this.label5.Text = "Cursor:";
+            this.labelCursorVibration.AutoSize = true;
+            this.labelCursorVibration.Location = new System.Drawing.Point(20, 24);
+            this.labelCursorVibration.Name = "labelCursorVibration";
+            this.labelCursorVibration.Size = new System.Drawing.Size(40, 13);
+            this.labelCursorVibration.TabIndex = 49;
+            this.labelCursorVibration.Text = "Cursor:";
             // 
-            // label6
+            // labelButtonVibration
             // 
-            this.label6.AutoSize = true;
-            this.label6.Location = new System.Drawing.Point(14, 50);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(46, 13);
-            this.label6.TabIndex = 50;
-            this.label6.Text = "Buttons:";
+            this.labelButtonVibration.AutoSize = true;
+            this.labelButtonVibration.Location = new System.Drawing.Point(14, 50);
+            this.labelButtonVibration.Name = "labelButtonVibration";
+            this.labelButtonVibration.Size = new System.Drawing.Size(46, 13);
+            this.labelButtonVibration.TabIndex = 50;
+            this.labelButtonVibration.Text = "Buttons:";
             // 
             // comboBoxCursorVibration
             // 
@@ -278,9 +278,9 @@ namespace GamePad
             // 
             // groupBoxVibrationIntensity
             // 
-            this.groupBoxVibrationIntensity.Controls.Add(this.label5);
+            this.groupBoxVibrationIntensity.Controls.Add(this.labelCursorVibration);
             this.groupBoxVibrationIntensity.Controls.Add(this.comboBoxButtonVibration);
-            this.groupBoxVibrationIntensity.Controls.Add(this.label6);
+            this.groupBoxVibrationIntensity.Controls.Add(this.labelButtonVibration);
             this.groupBoxVibrationIntensity.Controls.Add(this.comboBoxCursorVibration);
             this.groupBoxVibrationIntensity.Location = new System.Drawing.Point(326, 299);
             this.groupBoxVibrationIntensity.Name = "groupBoxVibrationIntensity";
@@ -291,10 +291,10 @@ namespace GamePad
             // 
             // groupBoxTiming
             // 
-            this.groupBoxTiming.Controls.Add(this.label1);
-            this.groupBoxTiming.Controls.Add(this.label4);
-            this.groupBoxTiming.Controls.Add(this.label2);
-            this.groupBoxTiming.Controls.Add(this.label3);
+            this.groupBoxTiming.Controls.Add(this.labelRepeatDelay);
+            this.groupBoxTiming.Controls.Add(this.labelRepeatRate);
+            this.groupBoxTiming.Controls.Add(this.labelRepeatDelayUnit);
+            this.groupBoxTiming.Controls.Add(this.labelRepeatRateUnit);
             this.groupBoxTiming.Controls.Add(this.textBoxRepeatDelay);
             this.groupBoxTiming.Controls.Add(this.textBoxRepeatRate);
             this.groupBoxTiming.Location = new System.Drawing.Point(148, 299);
@@ -596,16 +596,16 @@ namespace GamePad
             this.radioButtonMouse.UseVisualStyleBackColor = true;
             this.radioButtonMouse.CheckedChanged += new System.EventHandler(this.radioButtonMouse_CheckedChanged);
             // 
-            // groupBox1
+            // groupBoxCursorBehavior
             // 
-            this.groupBox1.Controls.Add(this.radioButtonKeyboard);
-            this.groupBox1.Controls.Add(this.radioButtonMouse);
-            this.groupBox1.Location = new System.Drawing.Point(9, 299);
-            this.groupBox1.Name = "groupBox1";
-            this.groupBox1.Size = new System.Drawing.Size(133, 81);
-            this.groupBox1.TabIndex = 57;
-            this.groupBox1.TabStop = false;
-            this.groupBox1.Text = Strings.get("DeviceCursorBehavior");
+            this.groupBoxCursorBehavior.Controls.Add(this.radioButtonKeyboard);
+            this.groupBoxCursorBehavior.Controls.Add(this.radioButtonMouse);
+            this.groupBoxCursorBehavior.Location = new System.Drawing.Point(9, 299);
+            this.groupBoxCursorBehavior.Name = "groupBoxCursorBehavior";
+            this.groupBoxCursorBehavior.Size = new System.Drawing.Size(133, 81);
+            this.groupBoxCursorBehavior.TabIndex = 57;
+            this.groupBoxCursorBehavior.TabStop = false;
+            this.groupBoxCursorBehavior.Text = Strings.get("DeviceCursorBehavior");
             // 
             // UserControlDevicePro
             // 
@@ -613,7 +613,7 @@ namespace GamePad
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Window;
-            this.Controls.Add(this.groupBox1);
+            this.Controls.Add(this.groupBoxCursorBehavior);
             this.Controls.Add(this.groupBoxTiming);
             this.Controls.Add(this.comboBoxCursorLeft);
             this.Controls.Add(this.groupBoxVibrationIntensity);
@@ -651,8 +651,8 @@ namespace GamePad
             this.groupBoxTiming.ResumeLayout(false);
             this.groupBoxTiming.PerformLayout();
             this.contextMenuStripTextBoxes.ResumeLayout(false);
-            this.groupBox1.ResumeLayout(false);
-            this.groupBox1.PerformLayout();
+            this.groupBoxCursorBehavior.ResumeLayout(false);
+            this.groupBoxCursorBehavior.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -662,15 +662,15 @@ namespace GamePad
         public System.Windows.Forms.TextBox textBoxRepeatDelay;
         public System.Windows.Forms.TextBox textBoxRepeatRate;
         public MyTextBox textBoxButtonX;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelRepeatDelay;
         public MyTextBox textBoxButtonB;
         public System.Windows.Forms.PictureBox pictureBoxButtonY;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label labelRepeatRateUnit;
         public MyTextBox textBoxCursorUp;
-        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label labelRepeatDelayUnit;
         public MyTextBox textBoxButtonA;
         public MyTextBox textBoxCursorDown;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label labelRepeatRate;
         public MyTextBox textBoxCursorLeft;
         public MyTextBox textBoxCursorRight;
         public System.Windows.Forms.PictureBox pictureBoxButtonA;
@@ -680,8 +680,8 @@ namespace GamePad
         public System.Windows.Forms.PictureBox pictureBoxCursorUp;
         public System.Windows.Forms.PictureBox pictureBoxCursorLeft;
         public System.Windows.Forms.PictureBox pictureBoxCursorDown;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.Label label6;
+        private System.Windows.Forms.Label labelCursorVibration;
+        private System.Windows.Forms.Label labelButtonVibration;
         public System.Windows.Forms.ComboBox comboBoxCursorVibration;
         public System.Windows.Forms.ComboBox comboBoxButtonVibration;
         private System.Windows.Forms.GroupBox groupBoxVibrationIntensity;
@@ -690,7 +690,7 @@ namespace GamePad
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemClear;
         public System.Windows.Forms.Label labelId;
         public System.Windows.Forms.ComboBox comboBoxCursorLeft;
-        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.GroupBox groupBoxCursorBehavior;
         private System.Windows.Forms.ToolStripMenuItem leftMouseButtonToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem middleMouseButtonToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem rightMouseButtonToolStripMenuItem;

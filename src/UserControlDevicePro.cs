@@ -393,7 +393,7 @@ namespace GamePad
         {
             // Clicking the blank panel moves focus to a label, which takes it away from any
             // key-capture box.
-            label1.Focus();
+            labelRepeatDelay.Focus();
         }
     }
 }
